@@ -1,0 +1,8 @@
+namespace CRSim.Core.Models.Plugin;
+
+public enum PluginLoadStatus
+{
+    NotLoaded,
+    Loaded,
+    Failed
+}
