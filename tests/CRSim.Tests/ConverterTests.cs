@@ -19,7 +19,7 @@ public class ConverterTests
 
         Assert.Equal(Visibility.Visible, Convert(new IntToVisibilityConverter(), 0, "true"));
         Assert.Equal(Visibility.Collapsed, Convert(new IntToVisibilityConverter(), 3, "true"));
-        Assert.Equal(Visibility.Visible, Convert(new IntToVisibilityConverter(), 3, "false"));
+        Assert.Equal(Visibility.Visible, Convert(new IntToVisibilityConverter(), 42.0, "false"));
         Assert.Equal(Visibility.Collapsed, Convert(new IntToVisibilityConverter(), 0, "false"));
 
         Assert.Equal(Visibility.Visible, Convert(new BoolToVisibilityConverter(), true));

@@ -94,20 +94,21 @@ public class ImportExportTests
     }
 
     [Fact]
-    public async Task SevenDFileMakesAStationWithItsAreasChecksAndPlatforms()
+    public async Task SevenDFileReplacesTheStationWithItsAreasChecksAndPlatforms()
     {
         var path = WriteFile("station.txt", """
-            Jinan West
-            G1,08:32,08:34,Hall 1,A1 A2,5,Beijing South,Shanghai Hongqiao
-            G102,09:58,10:00,Hall 2,B1,6,Shanghai Hongqiao,Beijing South
-            G3,,08:00,Hall 1,A1,5,Jinan West,Shanghai Hongqiao
+            Nanjing South
+            G1,10:10,10:12,Hall 1,A1 A2,5,Beijing South,Shanghai Hongqiao
+            G102,07:46,07:50,Hall 2,B1,6,Shanghai Hongqiao,Beijing South
+            D5,,06:00,Hall 1,A1,5,Nanjing South,Shanghai
             """);
 
         await Import(_viewModel.ImportFrom7DCommand, path);
 
-        Assert.Contains("Jinan West", _viewModel.StationNames);
-        var station = new StationService(_stations.FilePath).Get("Jinan West")!;
-        Assert.Equal(3, station.TrainStops.Count);
+        Assert.Equal(["Nanjing South"], _viewModel.StationNames);
+        Assert.Equal(3, _viewModel.TrainStops.Count);
+        var station = Assert.Single(new StationService(_stations.FilePath).GetAll());
+        Assert.Equal(["G1", "G102", "D5"], station.TrainStops.Select(s => s.Number));
         Assert.Equal(["Hall 1", "Hall 2"], station.WaitingAreaNames);
         Assert.Equal(["A1/Hall 1", "A2/Hall 1", "B1/Hall 2"], station.TicketChecks.Select(t => $"{t.Name}/{t.WaitingAreaName}"));
         Assert.Equal(["5", "6"], station.Platforms.Select(p => p.Name));

@@ -32,7 +32,7 @@ public class PluginManagementTests(StubServerFixture server)
         var online = Assert.Single(viewModel.FilteredPlugins);
         Assert.Equal(PluginLoadStatus.NotLoaded, online.LoadStatus);
 
-        List<int> progress = [];
+        List<double> progress = [];
         online.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(PluginInfo.DownloadProgress)) progress.Add(online.DownloadProgress); };
         viewModel.SelectedPlugin = online;
         await viewModel.InstallPluginOnlineCommand.ExecuteAsync(null);

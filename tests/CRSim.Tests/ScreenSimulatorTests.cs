@@ -67,13 +67,19 @@ public class ScreenSimulatorTests
     [Fact]
     public void StartNeedsEveryNeededChoiceButNotTheLocation()
     {
-        Assert.False(_viewModel.IsStartSimulationAvailable);
+        // What the page's one-way binding shows: the value read at each change notification.
+        bool? shown = null;
+        _viewModel.PropertyChanged += (_, e) =>
+        {
+            if (e.PropertyName == nameof(_viewModel.IsStartSimulationAvailable))
+                shown = _viewModel.IsStartSimulationAvailable;
+        };
         ChooseStyleStationAndPlatform("Nanjing South");
         Assert.True(_viewModel.StyleInfos.Single().StyleInfo!.TicketCheckNeeded);
-        Assert.False(_viewModel.IsStartSimulationAvailable);
+        Assert.False(shown);
 
         _viewModel.SelectTicketCheckCommand.Execute(_viewModel.TicketChecks.Single());
-        Assert.True(_viewModel.IsStartSimulationAvailable);
+        Assert.True(shown);
     }
 
     [Fact]

@@ -130,8 +130,16 @@ public partial class PluginManagementPageViewModel : ObservableObject
     private async Task PackPlugin()
     {
         var plugin = SelectedPlugin!;
-        if (await _dialogs.PickSaveFileAsync(".zip", plugin.Manifest.Id) is { } path)
+        if (await _dialogs.PickSaveFileAsync(".zip", plugin.Manifest.Id) is not { } path)
+            return;
+        try
+        {
             _plugins.Pack(plugin, path);
+        }
+        catch (Exception ex)
+        {
+            await _dialogs.ShowMessageAsync("Pack failed", ex.Message);
+        }
     }
 
     [RelayCommand]

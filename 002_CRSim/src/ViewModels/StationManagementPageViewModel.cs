@@ -235,6 +235,8 @@ public partial class StationManagementPageViewModel : ObservableObject
             _stations.AddOrReplace(station);
             if (!StationNames.Contains(station.Name))
                 StationNames.Add(station.Name);
+            if (_station?.Name == station.Name)
+                SelectStation(station.Name);
         }
         catch (Exception ex)
         {

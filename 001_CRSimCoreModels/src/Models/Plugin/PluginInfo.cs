@@ -14,7 +14,7 @@ public partial class PluginInfo : ObservableObject
     public IStylePlugin? Style { get; set; }
 
     [ObservableProperty]
-    public partial int DownloadProgress { get; set; }
+    public partial double DownloadProgress { get; set; }
 
     [ObservableProperty]
     public partial bool RestartRequired { get; set; }
