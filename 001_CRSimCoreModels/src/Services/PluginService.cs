@@ -134,7 +134,7 @@ public class PluginService(string? pluginsFolder = null, HttpClient? repository 
     public void UnmarkForUninstall(PluginInfo plugin) =>
         File.Delete(Path.Combine(plugin.Directory!, UninstallMark));
 
-    /// <summary>Loads a plugin's own assemblies; CRSim.Core and what the app has come from the app.</summary>
+    /// <summary>Loads a plugin's own assemblies; CRSim.Core, and what the plugin does not ship, come from the app.</summary>
     private class PluginLoadContext(string assemblyPath) : AssemblyLoadContext
     {
         private readonly AssemblyDependencyResolver _resolver = new(assemblyPath);

@@ -9,7 +9,7 @@ namespace CRSim.Core.Services;
 public static class TimetableFiles
 {
     /// <summary>The train stop list's columns, in its order: Excel's header row and the names a Lulutong CSV's header uses.</summary>
-    public static readonly string[] Columns =
+    private static readonly string[] Columns =
         ["Number", "Length", "Arrival", "Departure", "WaitingArea", "TicketChecks", "Platform", "Landmark", "Origin", "Terminal"];
 
     /// <summary>A 7D station file's columns, after its first line (the station's name).</summary>
