@@ -77,16 +77,22 @@ public class PluginManagementTests(StubServerFixture server)
     }
 
     [Fact]
-    public void UninstallMarksTheFolderUntilCancelledAndTheNextLoadDeletesIt()
+    public async Task UninstallMarksTheFolderUntilCancelledAndTheNextLoadDeletesIt()
     {
-        var viewModel = new PluginManagementPageViewModel(NewService(), _dialogs) { SelectedPlugin = InstallSample() };
+        InstallSample();
+        var viewModel = new PluginManagementPageViewModel(NewService(), _dialogs);
+        await viewModel.ShowSourceAsync(false);
+        viewModel.SelectedPlugin = Assert.Single(viewModel.FilteredPlugins);
         viewModel.UninstallPluginCommand.Execute(null);
         Assert.True(viewModel.SelectedPlugin.IsUninstalling && viewModel.SelectedPlugin.RestartRequired);
         viewModel.CancelUninstallPluginCommand.Execute(null);
         Assert.False(viewModel.SelectedPlugin.IsUninstalling || viewModel.SelectedPlugin.RestartRequired);
         Assert.Single(NewService().Plugins);
 
+        await viewModel.ShowSourceAsync(true);
+        viewModel.SelectedPlugin = Assert.Single(viewModel.FilteredPlugins);
         viewModel.UninstallPluginCommand.Execute(null);
+        Assert.True(File.Exists(Path.Combine(_pluginsFolder, "sample-style", ".uninstall")));
         Assert.Empty(NewService().Plugins);
         Assert.Empty(Directory.GetDirectories(_pluginsFolder));
     }

@@ -69,15 +69,14 @@ public class PluginService(string? pluginsFolder = null, HttpClient? repository 
         JsonSerializer.Deserialize(json, JsonContextWithCamelCase.Default.PluginManifest)
         ?? throw new InvalidDataException("The plugin's manifest is empty.");
 
-    /// <summary>The repository's index; an installed plugin shows its own load status.</summary>
+    /// <summary>The repository's index; an installed plugin is given as the installed one.</summary>
     public async Task<List<PluginInfo>> GetOnlinePluginsAsync()
     {
         var manifests = await Repository.GetFromJsonAsync("index.json", JsonContextWithCamelCase.Default.ListPluginManifest) ?? [];
-        return [.. manifests.Select(m => new PluginInfo
+        return [.. manifests.Select(m => Plugins.Find(p => p.Manifest.Id == m.Id) ?? new PluginInfo
         {
             Manifest = m,
-            RealIconPath = new Uri(Repository.BaseAddress!, $"icons/{m.Id}.png").ToString(),
-            LoadStatus = Plugins.Find(p => p.Manifest.Id == m.Id)?.LoadStatus ?? PluginLoadStatus.NotLoaded
+            RealIconPath = new Uri(Repository.BaseAddress!, $"icons/{m.Id}.png").ToString()
         })];
     }
 
