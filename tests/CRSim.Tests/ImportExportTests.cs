@@ -134,7 +134,7 @@ public class ImportExportTests
     }
 
     [Fact]
-    public async Task FailedImportsLeaveTheListAndShowAMessage()
+    public async Task FailedImportsAndExportsLeaveTheListAndShowAMessage()
     {
         _viewModel.TrainStops.Add(new TrainStop { Number = "Z1" });
         _stations.AddOrReplace(new Station { Name = "Nowhere" });
@@ -145,8 +145,9 @@ public class ImportExportTests
         _viewModel.SelectStation("Nowhere");
         _viewModel.TrainStops.Add(new TrainStop { Number = "Z1" });
         await _viewModel.ImportFromInternetCommand.ExecuteAsync(null);
+        await Import(_viewModel.ExportToExcelCommand, _dir);
 
         Assert.Equal("Z1", Assert.Single(_viewModel.TrainStops).Number);
-        Assert.Equal(4, _dialogs.Messages.Count);
+        Assert.Equal(5, _dialogs.Messages.Count);
     }
 }

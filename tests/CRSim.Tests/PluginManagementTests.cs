@@ -46,6 +46,7 @@ public class PluginManagementTests(StubServerFixture server)
 
         var package = Path.Combine(Paths.NewTempDirectory(), "packed.zip");
         viewModel.SelectedPlugin = installed;
+        viewModel.UninstallPluginCommand.Execute(null);
         _dialogs.Answers.Enqueue(package);
         await viewModel.PackPluginCommand.ExecuteAsync(null);
         var otherFolder = Paths.NewTempDirectory();
@@ -114,15 +115,17 @@ public class PluginManagementTests(StubServerFixture server)
     }
 
     [Fact]
-    public void PluginWhoseAssemblyFailsToLoadStaysListedWithAnError()
+    public void PluginThatFailsToLoadStaysListedWithAnError()
     {
         var folder = Path.Combine(_pluginsFolder, "sample-style");
         ZipFile.ExtractToDirectory(Paths.SamplePackage, folder);
         File.WriteAllText(Path.Combine(folder, "SampleStylePlugin.dll"), "not an assembly");
+        Directory.CreateDirectory(Path.Combine(_pluginsFolder, "folder-without-manifest"));
 
-        var plugin = Assert.Single(NewService().Plugins);
+        var plugins = NewService().Plugins;
 
-        Assert.Equal(PluginLoadStatus.Failed, plugin.LoadStatus);
-        Assert.Equal("Sample style", plugin.Manifest.Name);
+        Assert.Equal(2, plugins.Count);
+        Assert.All(plugins, plugin => Assert.Equal(PluginLoadStatus.Failed, plugin.LoadStatus));
+        Assert.Contains(plugins, plugin => plugin.Manifest.Name == "Sample style");
     }
 }

@@ -44,11 +44,11 @@ public class PluginService(string? pluginsFolder = null, HttpClient? repository 
         var plugin = new PluginInfo
         {
             Directory = folder,
-            RealIconPath = Path.Combine(folder, IconFile),
-            Manifest = ReadManifest(File.ReadAllText(Path.Combine(folder, ManifestFile)))
+            RealIconPath = Path.Combine(folder, IconFile)
         };
         try
         {
+            plugin.Manifest = ReadManifest(File.ReadAllText(Path.Combine(folder, ManifestFile)));
             var styleInfo = Path.Combine(folder, StyleInfoFile);
             if (File.Exists(styleInfo))
                 plugin.StyleInfo = JsonSerializer.Deserialize(File.ReadAllText(styleInfo), JsonContextWithCamelCase.Default.StyleInfo);
@@ -110,14 +110,19 @@ public class PluginService(string? pluginsFolder = null, HttpClient? repository 
         return Install(stream);
     }
 
-    /// <summary>Extracts a package that holds a manifest to the plugins folder, under the plugin's Id.</summary>
+    /// <summary>
+    /// Extracts a package that holds a manifest to the plugins folder, under the plugin's Id, without an
+    /// uninstall mark (one packed with the folder, or left from an earlier uninstall).
+    /// </summary>
     private PluginManifest Install(Stream package)
     {
         using var zip = new ZipArchive(package);
         var entry = zip.GetEntry(ManifestFile) ?? throw new InvalidDataException("The package holds no plugin manifest.");
         using var reader = new StreamReader(entry.Open());
         var manifest = ReadManifest(reader.ReadToEnd());
-        zip.ExtractToDirectory(Path.Combine(PluginsFolder, manifest.Id), true);
+        var folder = Path.Combine(PluginsFolder, manifest.Id);
+        zip.ExtractToDirectory(folder, true);
+        File.Delete(Path.Combine(folder, UninstallMark));
         return manifest;
     }
 

@@ -192,8 +192,16 @@ public partial class StationManagementPageViewModel : ObservableObject
     [RelayCommand]
     private async Task ExportToExcel()
     {
-        if (await _dialogs.PickSaveFileAsync(".xlsx", _station!.Name) is { } path)
+        if (await _dialogs.PickSaveFileAsync(".xlsx", _station!.Name) is not { } path)
+            return;
+        try
+        {
             TimetableFiles.ExportExcel(path, TrainStops);
+        }
+        catch (Exception ex)
+        {
+            await _dialogs.ShowMessageAsync("Export failed", ex.Message);
+        }
     }
 
     [RelayCommand]
