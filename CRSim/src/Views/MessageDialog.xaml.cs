@@ -4,12 +4,12 @@ namespace CRSim.Views;
 
 public sealed partial class MessageDialog : Page
 {
-    private string _text { get; set; }
+    private string Text { get; set; }
 
     public MessageDialog(string text)
     {
         // Set before bindings run; one-time x:Bind never sees later changes.
-        _text = text;
+        Text = text;
         this.InitializeComponent();
     }
 }

@@ -23,9 +23,8 @@ public sealed partial class PluginManagementPage : Page
 
     private void Page_Loaded(object sender, RoutedEventArgs e)
     {
-        var dialogService = App.AppHost.Services.GetService<IDialogService>()!;
         // XamlRoot is only set once the page is in the visual tree, so the shared dialog service
         // receives it here, not in the constructor.
-        dialogService!.XamlRoot = XamlRoot;
+        App.AppHost.Services.GetService<IDialogService>()!.XamlRoot = XamlRoot;
     }
 }
